@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Scanner.Device;
 using Scanner.Device.Series92;
-using Scanner.Device.ES;
 using System.IO.Ports;
 using Scanner.Device.Tools;
 

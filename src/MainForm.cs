@@ -1218,7 +1218,7 @@ namespace Scanner
 
         private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PropertiesForm propForm = new PropertiesForm();
+            ConnectionPropertiesForm propForm = new ConnectionPropertiesForm();
             propForm.ShowDialog();
         }
 

@@ -31,6 +31,13 @@ namespace Scanner
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // Mono paints every control through OnPaint, also without the visual styles the
+            // renderer below needs, so there the bar keeps its own painting.
+            if(!ProgressBarRenderer.IsSupported)
+            {
+                base.OnPaint(e);
+                return;
+            }
             Rectangle bounds = ClientRectangle;
             Graphics graphics = e.Graphics;
             ProgressBarRenderer.DrawHorizontalBar(graphics, bounds);

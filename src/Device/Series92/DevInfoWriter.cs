@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.IO.Ports;
-using Logger;
 using Scanner.Device.Protocols;
 
 namespace Scanner.Device.Series92
@@ -10,6 +9,7 @@ namespace Scanner.Device.Series92
     {
         #region Поля
 
+        private static readonly log4net.ILog Log = Logger.Log;
         private ModBusProtocol protocol;
         private int[] avaliblePortSpeedArray = new int[] { 1200, 2400, 4800, 9600, 19200, 28800, 38400, 57600, 115200 };
         /// <summary>

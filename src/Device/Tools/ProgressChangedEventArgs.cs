@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Scanner.Device;
-using Scanner.Device.ES;
 using Scanner.Device.Series92;
 using Scanner;
 
