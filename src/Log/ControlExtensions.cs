@@ -48,11 +48,12 @@ namespace Scanner.Log
         }
 
         /// <summary>
-        /// Положение каретки приостановленного поля в его клиентских координатах
+        /// Положение каретки приостановленного поля в его клиентских координатах: TextBox
+        /// сообщает только выделение, каретка считается стоящей в его конце
         /// </summary>
         public static bool GetCaretPos(out Point point)
         {
-            point = caretOwner == null ? Point.Empty : caretOwner.GetPositionFromCharIndex(caretOwner.SelectionStart);
+            point = caretOwner == null ? Point.Empty : caretOwner.GetPositionFromCharIndex(caretOwner.SelectionStart + caretOwner.SelectionLength);
             return caretOwner != null;
         }
     }

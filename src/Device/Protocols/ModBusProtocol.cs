@@ -139,8 +139,13 @@ namespace Scanner.Device.Protocols
             this.rwPauseEvent.WaitOne(this.silenceTimeouts[this.comPort.BaudRate], true);
             
             // Raises DataReceived for every byte, so the handler can compare the buffered count
-            // with the expected length.
-            this.comPort.ReceivedBytesThreshold = 1;
+            // with the expected length. Mono's SerialPort has no ReceivedBytesThreshold (it throws
+            // NotImplementedException) and never raises DataReceived, so there it is left alone
+            // and WaitForAnswer watches BytesToRead instead.
+            if (!IsMono)
+            {
+                this.comPort.ReceivedBytesThreshold = 1;
+            }
             this.comPort.DiscardInBuffer();
             this.comPort.DiscardOutBuffer();
             this.comPort.Write(this.tx, 0, this.txCount);
@@ -185,7 +190,7 @@ namespace Scanner.Device.Protocols
 
             for (int readAttempt = 0; readAttempt < totalReadAttempts; readAttempt++)
             {
-                if (this.readPauseEvent.WaitOne(this.ComPort.ReadTimeout, true))
+                if (this.WaitForAnswer())
                 {
                     this.comPort.Read(this.rx, 0, this.answerLength);
                     if (this.CheckCRC(this.rx, this.answerLength))
@@ -301,6 +306,32 @@ namespace Scanner.Device.Protocols
         }
 
         #region Private methods
+
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// Waits until DataReceived signals the whole answer or, where that event is never raised
+        /// (Mono), until BytesToRead reaches the expected length. Fails after ReadTimeout, and has
+        /// no limit while ReadTimeout is infinite (-1), like WaitOne.
+        /// </summary>
+        private bool WaitForAnswer()
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!this.readPauseEvent.WaitOne(1, true))
+            {
+                if (this.comPort.BytesToRead >= this.answerLength)
+                {
+                    return true;
+                }
+
+                if (this.comPort.ReadTimeout >= 0 && watch.ElapsedMilliseconds >= this.comPort.ReadTimeout)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
 
         private bool CheckReceiveData(byte[] data, int length)
         {

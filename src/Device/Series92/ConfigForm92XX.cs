@@ -1135,7 +1135,7 @@ namespace Scanner.Device.Series92
 
 							try
 							{
-								var xmlSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+								var xmlSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null, IgnoreWhitespace = true };
 								DevInfo info;
 								using (var xmlReader = XmlReader.Create(sr, xmlSettings))
 								{

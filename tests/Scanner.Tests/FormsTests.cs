@@ -1,0 +1,123 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using Scanner.Device;
+using Scanner.Device.Tools;
+using Scanner.Log;
+using Xunit;
+
+namespace Scanner.Tests
+{
+    /// <summary>
+    /// The windows' own logic, reached through their private members as the program joins them.
+    /// </summary>
+    public class FormsTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static object Call(object owner, string name)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
+        }
+
+        [Fact]
+        public void MainFormBuildsTheAddressListInSequentialAndButterflyOrder()
+        {
+            using (MainForm form = new MainForm())
+            {
+                Field<TextBox>(form, "devAddrRangeTextBox").Text = "1-3,8,5-4";
+
+                Field<RadioButton>(form, "sequentialRadioButton").Checked = true;
+                Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 8 }, (byte[])Call(form, "GetDevNumArray"));
+
+                Field<RadioButton>(form, "butterflyRadioButton").Checked = true;
+                Assert.Equal(new byte[] { 1, 4, 2, 5, 3, 8 }, (byte[])Call(form, "GetDevNumArray"));
+            }
+        }
+
+        [Fact]
+        public void MainFormShowsInputErrorsBesideTheFields()
+        {
+            using (MainForm form = new MainForm())
+            {
+                ComboBox port = Field<ComboBox>(form, "devicePortComboBox");
+                TextBox range = Field<TextBox>(form, "devAddrRangeTextBox");
+                GroupBox speeds = Field<GroupBox>(form, "speedGroupBox");
+                ErrorProvider errors = Field<ErrorProvider>(form, "errorProvider");
+                ((CheckBox)speeds.Controls["speedCheckBox3"]).Checked = true;
+                port.Text = "COM7";
+                range.Text = "1-5,8";
+                Assert.True(form.Validate());
+
+                port.Text = "/dev/ttyS0";
+                range.Text = "";
+                ((CheckBox)speeds.Controls["speedCheckBox3"]).Checked = false;
+                Assert.False(form.Validate());
+                Assert.Equal("Неверный формат ввода, используйте например: COM1", errors.GetError(port));
+                Assert.Equal("Не допускаются пустые значения", errors.GetError(range));
+                Assert.Equal("Не задана скорость COM-порта", errors.GetError(speeds));
+
+                range.Text = "1--5";
+                form.Validate();
+                Assert.Equal("Неверный формат ввода, используйте например: 1-5,8,12", errors.GetError(range));
+                range.Text = "250-300";
+                form.Validate();
+                Assert.Equal("Выход за пределы диапазона 1-255", errors.GetError(range));
+            }
+        }
+
+        [Fact]
+        public void InformationWindowGroupsTheRowsByCategoryInIndexOrder()
+        {
+            using (InfoForm92XX form = new InfoForm92XX(new DeviceOperationDispatcher()))
+            {
+                DevInfo info = new DevInfo("ЦЛ9249") { DeviceNumber = 3, PortSpeed = 9600, HaveRelay = true, IndicatorType = 1 };
+                typeof(InfoForm92XX).GetField("devInfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, info);
+
+                form.CreateListView();
+
+                OLVListItem[] rows = Field<ObjectListView>(form, "listView").Items.Cast<OLVListItem>().ToArray();
+                Assert.Equal(new[] { "Прибор", "Параметры соединения", "Индикация", "Реле", "Аналоговые выходы", "Измерения" },
+                    rows.Select(r => r.Group.Header).Distinct());
+                int[] indexes = rows.Select(r => ((DevInfoNode)r.RowObject).Index).ToArray();
+                Assert.Equal(indexes.OrderBy(i => i), indexes);
+                Assert.Equal(new[] { "Скорость порта, бод.", "9600" }, new[] { rows[3].Text, rows[3].SubItems[1].Text });
+                Assert.Contains(rows, r => r.Text == "Тип индикации" && r.SubItems[1].Text == info.FormattedIndicatorType);
+            }
+        }
+
+        [Fact]
+        public void LogPanelShowsLogLinesAndKeepsTheSelectionWithoutAutoScroll()
+        {
+            // The program's log.config, as Logger.InitLogger loads it: xunit's application base lacks
+            // the closing separator that InitLogger's path expects.
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "log.config")));
+            using (Form form = new Form())
+            {
+                LogControl log = new LogControl();
+                form.Controls.Add(log);
+                form.Show();
+                log.Enable = true;
+                TextBox box = Field<TextBox>(log, "logTextBox");
+
+                Logger.Log.Info("первая строка");
+                Assert.Contains("первая строка", box.Text);
+
+                log.LogAutoScroll = false;
+                box.Select(2, 5);
+                Logger.Log.Info("вторая строка");
+                Assert.Contains("вторая строка", box.Text);
+                Assert.Equal(2, box.SelectionStart);
+                Assert.Equal(5, box.SelectionLength);
+
+                log.Enable = false;
+                Logger.Log.Info("третья строка");
+                Assert.DoesNotContain("третья строка", box.Text);
+            }
+        }
+    }
+}
