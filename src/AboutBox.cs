@@ -24,14 +24,14 @@ namespace Scanner
             Button okButton = new Button();
             okButton.Text = "OK";
             okButton.DialogResult = DialogResult.OK;
-            okButton.Location = new Point(372, 100);
+            okButton.Location = new Point(512, 100);
 
             this.Text = "О программе";
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(460, 135);
+            this.ClientSize = new Size(600, 135);
             this.AcceptButton = okButton;
             this.Controls.AddRange(new Control[] { logoPictureBox, infoLabel, okButton });
         }

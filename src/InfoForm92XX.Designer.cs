@@ -30,6 +30,7 @@ namespace Scanner
 			this.devinfoParameterLabel = new System.Windows.Forms.Label();
 			this.closeButton = new System.Windows.Forms.Button();
 			this.updateButton = new System.Windows.Forms.Button();
+			this.txtButton = new System.Windows.Forms.Button();
 			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.devInfoPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.listView)).BeginInit();
@@ -184,6 +185,18 @@ namespace Scanner
 			this.updateButton.UseVisualStyleBackColor = true;
 			this.updateButton.Click += new System.EventHandler(this.updateButton_Click);
 			// 
+			// txtButton
+			// 
+			this.txtButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.txtButton.Location = new System.Drawing.Point(43, 493);
+			this.txtButton.Name = "txtButton";
+			this.txtButton.Size = new System.Drawing.Size(75, 23);
+			this.txtButton.TabIndex = 25;
+			this.txtButton.Text = "Текст";
+			this.toolTip.SetToolTip(this.txtButton, "Показать в текстовом виде");
+			this.txtButton.UseVisualStyleBackColor = true;
+			this.txtButton.Click += new System.EventHandler(this.txtButton_Click);
+			// 
 			// InfoForm92XX
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -191,6 +204,7 @@ namespace Scanner
 			this.CancelButton = this.closeButton;
 			this.ClientSize = new System.Drawing.Size(426, 528);
 			this.Controls.Add(this.updateButton);
+			this.Controls.Add(this.txtButton);
 			this.Controls.Add(this.closeButton);
 			this.Controls.Add(this.devInfoPanel);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -218,6 +232,7 @@ namespace Scanner
 		private System.Windows.Forms.Label devinfoParameterLabel;
 		private System.Windows.Forms.Splitter splitter;
 		private System.Windows.Forms.Button updateButton;
+		private System.Windows.Forms.Button txtButton;
 		private System.Windows.Forms.ToolTip toolTip;
 		private System.Windows.Forms.TextBox descriptionTextBox;
 	}

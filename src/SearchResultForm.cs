@@ -306,6 +306,10 @@ namespace Scanner {
                 currentGroupRow = ((DataRowView)((BindingSource)sender).Current).Row;
             }
 
+            // Mono's BindingSource does not follow the current list to its devices through the
+            // relation, so the grid is given the devices of the current list itself.
+            devicesSource.DataSource = currentGroupRow == null ? null : ((DataRowView)source.Current).CreateChildView("DeviceGroupsToDevices");
+
             if (currentGroupRow != null) {
                 removeButton.Enabled = true;
             } else {

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -19,9 +20,9 @@ namespace Scanner.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static object Call(object owner, string name)
+        private static object Call(object owner, string name, params object[] arguments)
         {
-            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, null);
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, arguments);
         }
 
         [Fact]
@@ -87,7 +88,38 @@ namespace Scanner.Tests
                 Assert.Equal(indexes.OrderBy(i => i), indexes);
                 Assert.Equal(new[] { "Скорость порта, бод.", "9600" }, new[] { rows[3].Text, rows[3].SubItems[1].Text });
                 Assert.Contains(rows, r => r.Text == "Тип индикации" && r.SubItems[1].Text == info.FormattedIndicatorType);
+
+                form.Show();
+                Field<Button>(form, "txtButton").PerformClick();
+                Assert.Contains("Имя устройства: ЦЛ9249", Field<Panel>(form, "devInfoPanel").Controls["devInfoTextBox"].Text);
             }
+        }
+
+        [Fact]
+        public void DeviceListsDialogShowsTheDevicesOfTheChosenList()
+        {
+            Properties.Settings.Default.SearchResult = "";
+            using (SearchResultForm form = new SearchResultForm())
+            {
+                form.Show();
+                form.AddDevInfoArray(new[] { new DevInfo("ЦА9254") { DeviceNumber = 3, PortSpeed = 9600 }, new DevInfo("ЦЛ9249") { DeviceNumber = 6, PortSpeed = 19200 } });
+                Assert.Equal(new[] { "ЦА9254", "ЦЛ9249" }, DeviceNames(form));
+                Call(form, "saveButton_Click", null, System.EventArgs.Empty);
+            }
+
+            SearchResultRepository stored = new SearchResultRepository();
+            stored.Read();
+            using (SearchResultForm form = new SearchResultForm())
+            {
+                form.Show();
+                form.CurrentGroupRow = stored.DeviceGroupTable.AsEnumerable().Single(g => g.Field<string>("Name") == "Список");
+                Assert.Equal(new[] { "ЦА9254", "ЦЛ9249" }, DeviceNames(form));
+            }
+        }
+
+        private static string[] DeviceNames(SearchResultForm form)
+        {
+            return Field<DataGridView>(form, "deviceListDataGridView").Rows.Cast<DataGridViewRow>().Select(r => (string)((DataRowView)r.DataBoundItem)["DeviceName"]).ToArray();
         }
 
         [Fact]

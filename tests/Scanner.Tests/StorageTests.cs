@@ -39,6 +39,20 @@ namespace Scanner.Tests
         }
 
         [Fact]
+        public void SpeedsChangedInPlaceAreSaved()
+        {
+            // As MainForm keeps the ticked speeds on closing, when they still come from their default.
+            Properties.Settings.Default.CurrentDevSpeedArray = null;
+            Properties.Settings.Default.Save();
+            Properties.Settings settings = new Properties.Settings();
+            settings.CurrentDevSpeedArray.Clear();
+            settings.CurrentDevSpeedArray.AddRange(new[] { "4800", "19200" });
+            settings.Save();
+
+            Assert.Equal(new[] { "4800", "19200" }, new Properties.Settings().CurrentDevSpeedArray.Cast<string>());
+        }
+
+        [Fact]
         public void SettingsFileOfTheEditorLoadsWhatWasSaved()
         {
             DevInfo info = new DevInfo("ЦЛ9249") { DeviceNumber = 12, PortSpeed = 19200, Brightness = 9, PointPosition = 2, MaxVisibleValue = 1500,
