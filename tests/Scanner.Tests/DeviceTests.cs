@@ -73,14 +73,14 @@ namespace Scanner.Tests
 
                 survey.Start();
                 Stopwatch watch = Stopwatch.StartNew();
-                while (values.Count < 2 && watch.ElapsedMilliseconds < 10000)
+                while (values.Count < 3 && watch.ElapsedMilliseconds < 10000)
                 {
                     Thread.Sleep(50);
                 }
                 survey.Stop();
 
-                Assert.True(values.Count >= 2);
-                Assert.NotEqual(values[0], values[1]);
+                Assert.True(values.Count >= 3);
+                Assert.True(values.Distinct().Count() > 1);
                 Assert.Equal("success", device.UpdateStatus);
                 Assert.Equal("error", unsupported.UpdateStatus);
             }
