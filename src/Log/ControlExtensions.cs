@@ -51,10 +51,9 @@ namespace Scanner.Log
         /// Положение каретки приостановленного поля в его клиентских координатах: TextBox
         /// сообщает только выделение, каретка считается стоящей в его конце
         /// </summary>
-        public static bool GetCaretPos(out Point point)
+        public static void GetCaretPos(out Point point)
         {
             point = caretOwner == null ? Point.Empty : caretOwner.GetPositionFromCharIndex(caretOwner.SelectionStart + caretOwner.SelectionLength);
-            return caretOwner != null;
         }
     }
 }

@@ -88,9 +88,9 @@ namespace BrightIdeasSoftware
 
     public class ObjectListView : ListView, ISupportInitialize
     {
-        public enum CellEditActivateMode { None, SingleClick, DoubleClick, F2Only, SingleClickAlways }
+        public enum CellEditActivateMode { None, SingleClickAlways }
 
-        public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
+        public enum ColumnSelectBehaviour { None }
 
         private readonly List<object> objects = new List<object>();
 
