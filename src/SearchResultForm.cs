@@ -350,8 +350,10 @@ namespace Scanner {
                     searchRepository.AddDevInfo(newRow.Field<int>("Id"), devInfo);
                 }
 
-                // Selects the last list, on the expectation that the new one sorts last.
+                // Selects the last list, on the expectation that the new one sorts last. Under Mono
+                // adding the row raises no CurrentItemChanged, so it is raised again here.
                 groupsSource.MoveLast();
+                groupsSource.ResetCurrentItem();
 
                 // Remembered so the list box marks it as a search result and Validate checks its
                 // name.

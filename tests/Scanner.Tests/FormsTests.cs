@@ -101,9 +101,11 @@ namespace Scanner.Tests
             Properties.Settings.Default.SearchResult = "";
             using (SearchResultForm form = new SearchResultForm())
             {
-                form.Show();
+                // MainForm's order: the found devices are handed over before the dialog is shown.
                 form.AddDevInfoArray(new[] { new DevInfo("ЦА9254") { DeviceNumber = 3, PortSpeed = 9600 }, new DevInfo("ЦЛ9249") { DeviceNumber = 6, PortSpeed = 19200 } });
+                form.Show();
                 Assert.Equal(new[] { "ЦА9254", "ЦЛ9249" }, DeviceNames(form));
+                Assert.Equal("Список", form.CurrentGroupRow.Field<string>("Name"));
                 Call(form, "saveButton_Click", null, System.EventArgs.Empty);
             }
 
