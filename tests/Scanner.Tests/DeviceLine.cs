@@ -14,6 +14,7 @@ namespace Scanner.Tests
     public sealed class DeviceLine : IDisposable
     {
         private readonly Process process;
+        private readonly string portName;
 
         public DeviceLine(string portName, params string[] devices)
         {
@@ -25,12 +26,10 @@ namespace Scanner.Tests
             });
             process.StandardOutput.ReadLine();
             Assert.True(File.Exists(portName), "the stand-in did not start");
-            PortName = portName;
+            this.portName = portName;
         }
 
-        public string PortName { get; private set; }
-
-        public static string FindRoot()
+        private static string FindRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
@@ -44,7 +43,7 @@ namespace Scanner.Tests
         {
             process.Kill();
             process.WaitForExit();
-            File.Delete(PortName);
+            File.Delete(portName);
         }
     }
 }
