@@ -42,16 +42,21 @@ namespace Scanner.Tests
                 DeviceSearcher searcher = new DeviceSearcher(new DeviceOperationDispatcher());
                 List<DevInfo> found = new List<DevInfo>();
                 ManualResetEvent completed = new ManualResetEvent(false);
-                searcher.ProgressChanged += e => { };
+                System.ComponentModel.AsyncCompletedEventArgs result = null;
+                // No progress handler; a stop before the start; a protocol given before it.
                 searcher.DeviceFound += info => { lock (found) found.Add(info); };
-                searcher.SearchCompleted += e => completed.Set();
+                searcher.SearchCompleted += e => { result = e; completed.Set(); };
                 searcher.PortName = "COM71";
                 searcher.PortSpeedArray = new[] { 9600, 19200 };
                 searcher.DevNumArray = new byte[] { 2, 3, 4, 5, 6 };
+                searcher.Stop();
+                searcher.Protocol = new ModBusProtocol();
 
                 searcher.Start();
 
                 Assert.True(completed.WaitOne(60000));
+                Assert.False(result.Cancelled);
+                Assert.Null(result.Error);
                 Assert.Equal(new[] { "3 9600 ЦА9254", "6 19200 ЦЛ9249" },
                     found.Select(i => i.DeviceNumber + " " + i.PortSpeed + " " + i.DeviceName).OrderBy(s => s));
                 Assert.All(found, i => Assert.True(i.IsRead));
@@ -84,6 +89,36 @@ namespace Scanner.Tests
                 Assert.Equal("success", device.UpdateStatus);
                 Assert.Equal("error", unsupported.UpdateStatus);
             }
+
+            // A port that cannot be opened ends the survey with that error.
+            MessageList messages = new MessageList();
+            DeviceSurvey failing = new DeviceSurvey(messages) { PortName = "COM70", DevInfoInfoArray = new[] { new DevInfo("ЦА9254") } };
+            ManualResetEvent completed = new ManualResetEvent(false);
+            System.ComponentModel.AsyncCompletedEventArgs result = null;
+            failing.SurveyCompleted += e => { result = e; completed.Set(); };
+            failing.Start();
+            Assert.True(completed.WaitOne(10000));
+            Assert.NotNull(result.Error);
+            Assert.Equal(result.Error.Message, messages.Shown.Single());
+        }
+
+        /// <summary>
+        /// Keeps the messages that an operation shows, where the program shows a message box.
+        /// </summary>
+        private sealed class MessageList : DispatcherBase
+        {
+            public readonly List<string> Shown = new List<string>();
+
+            public override void Stop() { }
+
+            public override void Terminate() { }
+
+            public override void Resume() { }
+
+            public override void ShowMessage(string message, OperationBase operation)
+            {
+                Shown.Add(message);
+            }
         }
 
         [Fact]
@@ -91,9 +126,14 @@ namespace Scanner.Tests
         {
             using (new DeviceLine("COM73", "4:9600:ЦА9254"))
             {
-                ModBusProtocol protocol = OpenProtocol("COM73", 9600);
-                DevInfo info = Read(protocol, 4, 9600);
-                protocol.ComPort.Close();
+                // Through the reader that takes an open port.
+                System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort("COM73", 9600);
+                port.Open();
+                DevInfoReader reader = new DevInfoReader(port);
+                reader.Protocol.RTimeout = 500;
+                DevInfo info = new DevInfo(Series92Helper.GetDeviceName(reader.Protocol, 4)) { DeviceNumber = 4, PortSpeed = 9600 };
+                reader.Read(info);
+                port.Close();
 
                 Assert.Equal("ЦА9254", info.DeviceName);
                 Assert.True(info.HaveRelay && info.HaveAnalogOutput && info.HaveIndicator && info.HaveExtData && info.CanWrite);
@@ -198,6 +238,9 @@ namespace Scanner.Tests
             using (new DeviceLine("COM77", "4:9600:ЦА9254"))
             {
                 ModBusProtocol protocol = OpenProtocol("COM77", 9600);
+                // 8 coils come in one data byte; the device has 2, so it answers with an exception.
+                Assert.Equal(6, protocol.Send(4, 1, 0x0000, 8));
+                Assert.Throws<TimeoutException>(() => protocol.GetReceivedData(new byte[64]));
                 // No register 0x0100 in the device: it answers with a Modbus exception.
                 protocol.Send(4, 3, 0x0100, 1);
                 Assert.Throws<TimeoutException>(() => protocol.GetReceivedData(new byte[64]));

@@ -41,7 +41,7 @@ namespace Scanner.Device.Protocols
             this.silenceTimeouts[115200] = 4;
         }
 
-        public ModBusProtocol(SerialPort port)
+        public ModBusProtocol(SerialPort port) : this()
         {
             this.comPort = port;
             this.comPort.DataReceived += new SerialDataReceivedEventHandler(this.comPort_DataReceived);
@@ -98,7 +98,7 @@ namespace Scanner.Device.Protocols
                 {
                     case (byte)FunctionCode.ReadCoilStatus:
                     case (byte)FunctionCode.ReadInputStatus:
-                        this.answerLength = 6 + (length / 8);
+                        this.answerLength = 5 + ((length + 7) / 8);
                         break;
                     case (byte)FunctionCode.ReadHoldingRegisters:
                     case (byte)FunctionCode.ReadInputRegisters:
@@ -208,7 +208,9 @@ namespace Scanner.Device.Protocols
                 else
                 {
                     // ответ из 5 байт с верной crc - это exception кадр
-                    if (this.comPort.BytesToRead == 5 && CheckCRC(rx, 5))
+                    // What came before the timeout is read, so the checks and the log see it.
+                    this.rxCount = this.comPort.BytesToRead > 0 ? this.comPort.Read(rx, 0, this.comPort.BytesToRead) : 0;
+                    if (this.rxCount == 5 && CheckCRC(rx, 5))
                     {
                         // An exception answer is device number, function with its high bit set,
                         // exception code and CRC.
@@ -222,7 +224,7 @@ namespace Scanner.Device.Protocols
                     }
                     else
                     {
-                        if (this.comPort.BytesToRead == 0)
+                        if (this.rxCount == 0)
                         {
                             result = 3;
                             Logger.Log.Info("[ModBusProtocol] [RECEIVE] (ничего не получили, возможно не уложились в таймаут)");
@@ -248,6 +250,7 @@ namespace Scanner.Device.Protocols
                         Utils.ByteArrayToString(this.tx, this.txCount));
                     this.comPort.DiscardInBuffer();
                     this.comPort.DiscardOutBuffer();
+                    this.readPauseEvent.Reset();
                     this.comPort.Write(this.tx, 0, this.txCount);
                 }
 

@@ -14,8 +14,7 @@ namespace Scanner.Device.Tools
     public class DeviceSearcher : OperationBase
     {
         /// <summary>
-        /// Created in the constructor and shared with the reader, so replacing it through Protocol
-        /// later leaves the reader on the old instance.
+        /// Created in the constructor and shared with the reader; Protocol replaces it in both.
         /// </summary>
         private ModBusProtocol protocol;
 
@@ -129,6 +128,7 @@ namespace Scanner.Device.Tools
             set
             {
                 protocol = value;
+                reader.Protocol = value;
             }
         }
 
@@ -315,6 +315,8 @@ namespace Scanner.Device.Tools
             Logger.Log.Info("[DeviceSurvey] [Запуск поиска приборов]");
             this.isStart = true;
             this.isTerminate = false;
+            this.cancelled = false;
+            this.exception = null;
 
             float progress = 0.0F;
             // Both arrays must be set before Start; a null one throws here on the caller's thread.
@@ -329,8 +331,8 @@ namespace Scanner.Device.Tools
             terminateHandle.Set();
             rwOperationCompletedHandle.Set();
 
-            // Called directly, not posted, and throws if no handler is attached.
-            ProgressChanged(new ProgressChangedEventArgs(0.0F, 0, 0, 0));
+            // Called directly, not posted; nothing is raised when no handler is attached.
+            AsyncProgressChanged(new ProgressChangedEventArgs(0.0F, 0, 0, 0));
 
             searchThread = new Thread(() =>
                 {
@@ -379,11 +381,6 @@ namespace Scanner.Device.Tools
                                         protocol.Send(currentDeviceNumber, 4, 0x0000, 1);
                                         protocol.GetReceivedData(receive, false);
 
-                                        // Signalled as soon as the first reply arrives; the name
-                                        // and parameter reads that follow can still run after a
-                                        // pause has closed the port.
-                                        rwOperationCompletedHandle.Set();
-
                                         // The follow-up reads use a fixed 500 ms timeout, restored
                                         // to the per-speed value afterwards on both success and
                                         // failure.
@@ -399,6 +396,9 @@ namespace Scanner.Device.Tools
                                         reader.Read(devInfo);
 
                                         reader.Protocol.RTimeout = currentTimeout;
+                                        // Signalled only once the name and parameter reads are
+                                        // done, so a pause does not close the port under them.
+                                        rwOperationCompletedHandle.Set();
 
                                         //Если устройство найдено
                                         asyncOperation.Post(deviceFound, devInfo);
@@ -423,6 +423,7 @@ namespace Scanner.Device.Tools
                     }
                     catch (Exception exc)
                     {
+                        this.exception = exc;
                         dispatcher.ShowMessage(exc.Message, this);
                     }
                     finally
@@ -430,15 +431,16 @@ namespace Scanner.Device.Tools
                         protocol.ComPort.Close();
                     }
 
+                    // Cleared before completion is posted, so a completion handler may start a
+                    // new search.
+                    isStart = false;
+
                     // Progress is reset and completion is posted even after an error, since the
                     // port is closed in finally first.
                     asyncOperation.Post(progressChanged, new ProgressChangedEventArgs(0.0F, 0, 0, 0));
 
                     AsyncCompletedEventArgs args = new AsyncCompletedEventArgs(this.exception, this.cancelled, null);
                     asyncOperation.PostOperationCompleted(searchCompleted, args);
-
-                    // Cleared last, so IsStart stays true until completion has been posted.
-                    isStart = false;
                 }
             );
 
@@ -451,8 +453,7 @@ namespace Scanner.Device.Tools
         /// </summary>
         public override void Stop()
         {
-            // Set on every call, even when nothing runs, and never cleared, so later searches also
-            // report cancelled.
+            // Set on every call, even when nothing runs; Start clears it.
             cancelled = true;
 
             if (this.isStart)
@@ -542,12 +543,15 @@ namespace Scanner.Device.Tools
         /// <remarks>Необходимо очищать только управляемые ресурсы</remarks>
         protected virtual void Dispose(bool disposing)
         {
-            // Only event subscribers are dropped; the port, thread and wait handles are left as
-            // they are. Message handlers are kept.
+            // A running search is stopped and the wait handles are released. Message handlers are
+            // kept.
             if (!disposed)
             {
                 if (disposing)
                 {
+                    this.Stop();
+                    terminateHandle.Close();
+                    rwOperationCompletedHandle.Close();
                     this.ProgressChanged = null;
                     this.SearchCompleted = null;
                     this.DeviceFound = null;

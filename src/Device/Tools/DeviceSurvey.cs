@@ -127,6 +127,8 @@ namespace Scanner.Device.Tools
         {
             Logger.Log.Info("[DeviceSurvey] [Запуск опроса прибора]");
             isStart = true;
+            cancelled = false;
+            exception = null;
 
             this.taskId = Guid.NewGuid();
             operationCompletedHandle.Reset();
@@ -202,12 +204,17 @@ namespace Scanner.Device.Tools
                 }
                 catch(Exception e)
                 {
+                    exception = e;
                     dispatcher.ShowMessage(e.Message, this);
                 }
                 finally
                 {
                     protocol.ComPort.Close();
                 }
+
+                // Cleared before completion is posted, so a completion handler may start the
+                // survey again.
+                isStart = false;
 
                 //завершаем операцию
                 if(isTerminate)
@@ -220,9 +227,6 @@ namespace Scanner.Device.Tools
                     AsyncCompletedEventArgs e = new AsyncCompletedEventArgs(exception, cancelled, null);
                     asyncOperation.PostOperationCompleted(surveyCompleted, e);
                 }
-                // Cleared only after completion has been posted, so IsStart stays true until the
-                // thread finishes.
-                isStart = false;
             });
             surveyThread.Start();
         }
@@ -233,7 +237,7 @@ namespace Scanner.Device.Tools
         public override void Stop()
         {
             // Cancelled is set even when no survey is running, and that value goes into the
-            // completion arguments.
+            // completion arguments; Start clears it.
             cancelled = true;
 
             if(isStart)
@@ -285,6 +289,9 @@ namespace Scanner.Device.Tools
                 if(disposing)
                 {
                     //Здесь освобождаем управляемые объекты
+                    // The completion callback may still be posted and sets the wait handle,
+                    // so only the survey is stopped here.
+                    Stop();
                     DevInfoUpdated = null;
                     SurveyCompleted = null;
                 }
