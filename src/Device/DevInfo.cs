@@ -511,7 +511,8 @@ namespace Scanner.Device
             {
                 string result = "";
 
-                if (RelayTresholdValues != null)
+                // A type with no relay states, as an unlisted one loaded with thresholds, shows "-".
+                if (RelayTresholdValues != null && RelayState != null)
                 {
                     // The loop length follows RelayState, not RelayTresholdValues. Thresholds
                     // beyond RelayState's length are not shown, and missing ones show as "-".
@@ -539,7 +540,7 @@ namespace Scanner.Device
             {
                 string result = "";
 
-                if (RelayTresholdValues != null)
+                if (RelayTresholdValues != null && RelayState != null)
                 {
                     for (int i = 1; i < RelayState.Length; i += 2)
                     {

@@ -182,6 +182,8 @@ namespace Scanner.Tests
         {
             using (new DeviceLine("COM75", "4:9600:ЦА9254", "8:9600:ЦВ9255"))
             {
+                // The older models, as the name detection gives them, are offered speeds up to 19200.
+                Assert.Equal(19200u, Series92Helper.GetAvaliblePortSpeedArray("ЦЛ9049").Max());
                 DevInfoWriter writer = new DevInfoWriter();
                 writer.Protocol.ComPort.PortName = "COM75";
                 writer.Protocol.ComPort.Open();
@@ -247,15 +249,19 @@ namespace Scanner.Tests
                 protocol.ComPort.Close();
             }
 
-            // A line that answers every request with the request itself, its last CRC byte broken.
+            // A line that answers the first request with the request itself, its last CRC byte
+            // broken, and the second with a value other than the one written.
             string script = "import os,pty,tty,sys;m,s=pty.openpty();tty.setraw(s);os.path.lexists('COM78') and os.remove('COM78');"
-                + "os.symlink(os.ttyname(s),'COM78');print('ready',flush=True);r=os.read(m,8);os.write(m,r[:7]+bytes([r[7]^1]));sys.stdin.read()";
+                + "os.symlink(os.ttyname(s),'COM78');print('ready',flush=True);r=os.read(m,8);os.write(m,r[:7]+bytes([r[7]^1]));"
+                + "os.read(m,8);os.write(m,bytes.fromhex('04060101ff061851'));sys.stdin.read()";
             using (Process line = Process.Start(new ProcessStartInfo("python3", "-c \"" + script + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true }))
             {
                 line.StandardOutput.ReadLine();
                 ModBusProtocol protocol = OpenProtocol("COM78", 9600);
                 protocol.Send(4, 6, 0x0101, 0xFF05);
                 Assert.Throws<TimeoutException>(() => protocol.GetReceivedData(new byte[64]));
+                Exception notStored = Assert.Throws<Exception>(() => new DevInfoWriter(protocol).Send(4, 6, 0x0101, new byte[] { 5 }, 0, 1, true));
+                Assert.Equal("Прибор не подтвердил запись настроек.", notStored.Message);
                 protocol.ComPort.Close();
                 line.Kill();
                 System.IO.File.Delete("COM78");

@@ -96,6 +96,27 @@ namespace Scanner.Tests
         }
 
         [Fact]
+        public void SettingsEditorTakesOneSaveAtATime()
+        {
+            using (Scanner.Device.Series92.ConfigForm92XX form = new Scanner.Device.Series92.ConfigForm92XX(new DeviceOperationDispatcher()))
+            {
+                DevInfo info = new DevInfo("ЦА9254") { DeviceNumber = 3, NewDeviceNumber = 3, PortSpeed = 9600, NewPortSpeed = 9600, Brightness = 9, MaxVisibleValue = 1000, DisplayMeasureTime = 2,
+                    RelayDelay = 1, HaveRelay = true, HaveIndicator = true, CanWrite = true, RelayTresholdValues = new double?[] { 80, 20 } };
+                Assert.True(form.SetDevInfo(info));
+                // The write fails on the missing port; its result, shown in a message box, is not waited for.
+                form.PortName = "COM79";
+                System.ComponentModel.BackgroundWorker worker = Field<System.ComponentModel.BackgroundWorker>(form, "worker");
+                worker.RunWorkerCompleted -= (System.ComponentModel.RunWorkerCompletedEventHandler)System.Delegate.CreateDelegate(
+                    typeof(System.ComponentModel.RunWorkerCompletedEventHandler), form, "worker_RunWorkerCompleted");
+
+                Call(form, "saveButton_Click", null, System.EventArgs.Empty);
+                Call(form, "saveButton_Click", null, System.EventArgs.Empty);
+
+                Assert.True(worker.IsBusy);
+            }
+        }
+
+        [Fact]
         public void DeviceListsDialogShowsTheDevicesOfTheChosenList()
         {
             Properties.Settings.Default.SearchResult = "";

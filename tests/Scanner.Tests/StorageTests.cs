@@ -76,6 +76,10 @@ namespace Scanner.Tests
             Assert.Equal(new double?[] { 80, -20, 70, 10 }, loaded.RelayTresholdValues);
             Assert.Equal(0.5, loaded.RelayDelay);
             Assert.Equal(new object[] { 12, 19200, (byte)9, true }, new object[] { (int)loaded.DeviceNumber, loaded.PortSpeed, loaded.Brightness, loaded.HaveRelay });
+
+            // A type the program does not list, with thresholds from its file, has no relay states.
+            DevInfo unlisted = new DevInfo("Неизвестное устройство") { RelayTresholdValues = new double?[] { 80, 20 } };
+            Assert.Contains("Верхний порог срабатывания реле: -;", unlisted.ToString("writable"));
         }
     }
 }

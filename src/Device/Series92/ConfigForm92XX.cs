@@ -388,9 +388,9 @@ namespace Scanner.Device.Series92
 			// Проверка диапазона
 			if (error == "")
 			{
-				// The delay must be from 0.01 to 10 s. 0 is rejected, but values like 0.05 pass,
-				// while the getter rounds them to one decimal (0.05 becomes 0.1).
-				if ((value < 0.01) || (value > 10))
+				// The delay must be from 0.01 to 10 s as the RelayDelay getter rounds it to one
+				// decimal, so 0.04 (written as 0) is rejected and 0.06 (written as 0.1) passes.
+				if ((Math.Round(double.Parse(str), 1) < 0.01) || (value > 10))
 				{
 					error = this.outOfRangeMsg;
 				}
@@ -589,6 +589,10 @@ namespace Scanner.Device.Series92
 		/// <param name="e">Параметры события</param>
 		private void saveButton_Click(object sender, EventArgs e)
 		{
+			// A click while a write is still running is ignored.
+			if (this.worker.IsBusy)
+				return;
+
 			// CanWrite false means the device is in measuring mode. Nothing is validated or sent.
 			if (!this.devInfo.CanWrite)
 			{
@@ -599,8 +603,7 @@ namespace Scanner.Device.Series92
 
 			if (this.Validate())
 			{
-				// The loading image is cleared in RunWorkerCompleted. RunWorkerAsync throws if a
-				// write is still running.
+				// The loading image is cleared in RunWorkerCompleted.
 				this.deviceSurveyPictureBox.Image = Scanner.Properties.Resources.blue_loading_32x32;
 
 				this.newDevInfo = this.GetFormDevInfo();

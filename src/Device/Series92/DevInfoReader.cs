@@ -289,13 +289,12 @@ namespace Scanner.Device.Series92
                             protocol.Send(n, 0x03, 0x005d, 0x0001);
                             protocol.GetReceivedData(receive, true);
                             // Extended data support is detected only by this register answering.
-                            // If the request throws, HaveExtData keeps whatever value it had
-                            // before, so a value left over from an earlier read can persist.
+                            // If the request throws, HaveExtData is cleared.
                             info.HaveExtData = true;
                             // Stored in hundredths, so a raw value of 150 gives 1.5.
                             info.DisplaySensitivityValue = ((receive[3] << 8) + receive[4]) / 100.0f;
                         }
-                        catch { }
+                        catch { info.HaveExtData = false; }
                         if (info.HaveExtData)
                         {
                             try

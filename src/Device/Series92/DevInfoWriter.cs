@@ -391,7 +391,7 @@ namespace Scanner.Device.Series92
         /// request. In eqMode each data byte becomes a register whose high byte is 0xFF, or 0xFE
         /// when the data byte is itself 0xFF, and the address steps by 0x0101 instead of 1.
         /// Example: bytes {5, 0xFF} at address 0 give registers 0x0000=0xFF05 and 0x0101=0xFE0FF.
-        /// Returns false on the first echoed value that differs from what was sent.
+        /// Throws on the first echoed value that differs from what was sent, so Write stops there.
         /// </summary>
         public bool Send(Byte devNum, Byte func, ushort address, byte[] data, byte offset, byte length, bool eqMode = false, bool save = false)
         {
@@ -442,7 +442,7 @@ namespace Scanner.Device.Series92
                     receiveData = (ushort)((this.receive[4] << 0x08) + this.receive[5]);
 
                     if (sendData != receiveData)
-                        return false;
+                        throw new Exception("Прибор не подтвердил запись настроек.");
                 }
 
                 if (eqMode)
