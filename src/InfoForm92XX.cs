@@ -181,11 +181,10 @@ namespace Scanner
             // for the RS-485 value, so 70 and up must stay free for this loop.
             for (int i = 0; i < devInfo.MeasureParameters.Length; i++)
             {
-                // When ParametersUnits is shorter than MeasureParameters this index throws; when
-                // the unit is blank, unitString keeps the previous value, which after the first
-                // pass is ", ед".
-                if (devInfo.ParametersUnits != null && devInfo.ParametersUnits.Length > 0 && !String.IsNullOrWhiteSpace(devInfo.ParametersUnits[i]))
-                    unitString = ", " + devInfo.ParametersUnits[i];
+                // When ParametersUnits is shorter than MeasureParameters this index throws; a blank
+                // unit gives no unit in the label.
+                unitString = (devInfo.ParametersUnits != null && devInfo.ParametersUnits.Length > 0 && !String.IsNullOrWhiteSpace(devInfo.ParametersUnits[i]))
+                    ? ", " + devInfo.ParametersUnits[i] : "";
 
                 info = new DevInfoNode("Измерения", 70 + i * 2, String.Format("Значение {0} отображаемое на индикаторе{1}", devInfo.MeasureParameters[i], unitString), devInfo.GerFormattedVisibleValue(i), "");
                 listDevInfoParameters.Add(info);
@@ -325,9 +324,9 @@ namespace Scanner
 
 		void InfoForm92XX_FormClosing(object sender, FormClosingEventArgs e)
 		{
-            // A minimized window has no useful location or size, so the last normal values stay
-            // saved.
-            if (WindowState != FormWindowState.Minimized)
+            // A minimized or maximized window has no useful location or size, so the last normal
+            // values stay saved.
+            if (WindowState == FormWindowState.Normal)
             {
                 Properties.Settings.Default.InfoFormLocation = this.Location;
                 Properties.Settings.Default.InfoFormSize = this.Size;

@@ -265,6 +265,10 @@ namespace Scanner
             if (Properties.Settings.Default.MainFormLocation != new System.Drawing.Point(-1, -1))
                 this.Location = Properties.Settings.Default.MainFormLocation;
 
+            // The log panel is shown or hidden before the saved size is applied, as hiding it
+            // shrinks the window and the saved size already has the log's state.
+            ShowLog = Properties.Settings.Default.ShowLog;
+
             // Size is applied before maximizing, so the restored normal size is what the window
             // returns to after being un-maximized.
             this.Size = Properties.Settings.Default.MainFormSize;
@@ -299,7 +303,6 @@ namespace Scanner
             // The saved list is loaded last because selecting item 0 fires SelectedIndexChanged,
             // which fills the device table.
             LoadSearchResult();
-            ShowLog = Properties.Settings.Default.ShowLog;
             logControl.LogAutoScroll = Properties.Settings.Default.LogAutoScroll;
             updateTimer.Start();
         }
@@ -367,9 +370,9 @@ namespace Scanner
             dispatcher.Stop();                 //РћСЃС‚РѕРЅРѕРІРєР° РїРѕС‚РѕРєР° РѕР±С‰РµР№ СЂР°Р±РѕС‚С‹
             dispatcher.Dispose();              //РS РѕС‡РёСЃС‚РєР° РѕР±С‰РёС… РѕР±СЉРµРєС‚РѕРІ 
 
-            // The bounds of a minimized window are not saved, so the previous location and size
-            // are kept instead.
-            if (this.WindowState != FormWindowState.Minimized)
+            // The bounds of a minimized or maximized window are not saved, so the previous location
+            // and size are kept instead.
+            if (this.WindowState == FormWindowState.Normal)
             {
                 Properties.Settings.Default.MainFormLocation = this.Location;
                 Properties.Settings.Default.MainFormSize = this.Size;
@@ -783,7 +786,8 @@ namespace Scanner
             if (deviceOptionsDataGridView.Columns[e.ColumnIndex].Name == "relayColumn" ||
                 deviceOptionsDataGridView.Columns[e.ColumnIndex].Name == "analogOutputColumn")
             {
-                if (e.Value != null)
+                // A device that is not supported leaves the cell empty (DBNull).
+                if (e.Value != null && e.Value != DBNull.Value)
                 {
                     // The HaveRelay column holds "True"/"False", which is shown as yes or no.
                     bool val = bool.Parse(e.Value.ToString());

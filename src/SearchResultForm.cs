@@ -362,7 +362,8 @@ namespace Scanner {
         }
 
         private void deviceListDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e) {
-            if (e.ColumnIndex == deviceListDataGridView.Columns["deviceActionColumn"].Index) {
+            // The header row (-1) holds no device.
+            if (e.ColumnIndex == deviceListDataGridView.Columns["deviceActionColumn"].Index && e.RowIndex >= 0) {
                 devicesSource.RemoveAt(e.RowIndex);
                 if (devicesSource.Count == 0) {
                     // Removing the last device also removes the selected list, so no empty list is

@@ -116,12 +116,13 @@ namespace Scanner
         /// </summary>
         public static void DoubleToBCD(double value, byte[] data, int offset, int length, int pointPosition)
         {
-            // The number of decimals is the length minus the integer digits, so a zero or negative
-            // result gives no separator and Remove then receives -1.
+            // The number of decimals is the length minus the integer digits, so a zero result gives
+            // no separator and nothing is removed.
             string format = "{0:f" + (length - (pointPosition + 1)) + "}";
             string buffer = String.Format(format, Math.Abs(value));
             int index = buffer.IndexOf(decimalSeparator);
-            buffer = buffer.Remove(index, 1);
+            if (index >= 0)
+                buffer = buffer.Remove(index, 1);
             if (length < buffer.Length)
             {
                 buffer = buffer.Substring(buffer.Length - length);

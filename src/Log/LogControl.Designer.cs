@@ -139,8 +139,10 @@ namespace Scanner.Log
 
             if (appenders.Length > 0)
             {
-                textAppender = appenders.Where(a => a.Name == "TextBoxAppender").First() as TextBoxAppender;
-                textAppender.OutputControl = this;
+                // Without a TextBoxAppender of that name the control loads with no log output.
+                textAppender = appenders.OfType<TextBoxAppender>().FirstOrDefault(a => a.Name == "TextBoxAppender");
+                if (textAppender != null)
+                    textAppender.OutputControl = this;
             }
 
             LogAutoScroll = true;

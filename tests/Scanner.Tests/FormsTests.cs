@@ -37,6 +37,13 @@ namespace Scanner.Tests
 
                 Field<RadioButton>(form, "butterflyRadioButton").Checked = true;
                 Assert.Equal(new byte[] { 1, 4, 2, 5, 3, 8 }, (byte[])Call(form, "GetDevNumArray"));
+
+                // A found device that is not supported leaves its relay cell empty.
+                form.Show();
+                form.AddDevInfo(new DevInfo("Неизвестное устройство") { DeviceNumber = 9, PortSpeed = 9600 });
+                DataGridViewRow row = Field<DataGridView>(form, "deviceOptionsDataGridView").Rows[0];
+                Assert.Equal("", row.Cells["relayColumn"].FormattedValue);
+                Assert.Equal("Устройство не поддерживается", row.Cells["deviceNoteColumn"].Value);
             }
         }
 
@@ -137,6 +144,11 @@ namespace Scanner.Tests
                 form.Show();
                 form.CurrentGroupRow = stored.DeviceGroupTable.AsEnumerable().Single(g => g.Field<string>("Name") == "Список");
                 Assert.Equal(new[] { "ЦА9254", "ЦЛ9249" }, DeviceNames(form));
+
+                // A click on the action column's header removes nothing.
+                int action = Field<DataGridView>(form, "deviceListDataGridView").Columns["deviceActionColumn"].Index;
+                Call(form, "deviceListDataGridView_CellContentClick", null, new DataGridViewCellEventArgs(action, -1));
+                Assert.Equal(new[] { "ЦА9254", "ЦЛ9249" }, DeviceNames(form));
             }
         }
 
@@ -173,6 +185,13 @@ namespace Scanner.Tests
                 Logger.Log.Info("третья строка");
                 Assert.DoesNotContain("третья строка", box.Text);
             }
+
+            // Logging set up with no appender of the panel's name: the panel loads with no output.
+            log4net.LogManager.ResetConfiguration();
+            log4net.Config.BasicConfigurator.Configure(new log4net.Appender.MemoryAppender());
+            Call(new LogControl(), "LogControl_Load", null, System.EventArgs.Empty);
+            log4net.LogManager.ResetConfiguration();
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "log.config")));
         }
     }
 }

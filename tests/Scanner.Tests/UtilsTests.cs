@@ -21,6 +21,9 @@ namespace Scanner.Tests
             Assert.Equal(2.5, Utils.BCDToDouble(data, 0, 4, 1));
             Utils.DoubleToBCD(123.45, data, 0, 4, 1);
             Assert.Equal(new byte[] { 2, 3, 4, 5 }, data.Take4());
+            // Integer digits only, no decimals.
+            Utils.DoubleToBCD(987, data, 0, 3, 2);
+            Assert.Equal(new byte[] { 9, 8, 7, 5 }, data.Take4());
 
             // Left-aligned: the sign is dropped and the index of the last integer digit returned.
             Assert.Equal(0, Utils.DoubleToBCD(-3.5, data, 0, 4));
