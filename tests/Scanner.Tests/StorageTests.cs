@@ -50,6 +50,8 @@ namespace Scanner.Tests
             settings.Save();
 
             Assert.Equal(new[] { "4800", "19200" }, new Properties.Settings().CurrentDevSpeedArray.Cast<string>());
+            // The shared settings get the saved speeds back, as the main window closing needs them.
+            Properties.Settings.Default.Reload();
         }
 
         [Fact]
