@@ -207,14 +207,13 @@ namespace Scanner.Device.Protocols
                 }
                 else
                 {
-                    // ответ из 5 байт с верной crc - это exception кадр
                     // What came before the timeout is read, so the checks and the log see it.
                     this.rxCount = this.comPort.BytesToRead > 0 ? this.comPort.Read(rx, 0, this.comPort.BytesToRead) : 0;
+                    // ответ из 5 байт с верной crc - это exception кадр
                     if (this.rxCount == 5 && CheckCRC(rx, 5))
                     {
                         // An exception answer is device number, function with its high bit set,
                         // exception code and CRC.
-                        this.rxCount = 5;
                         result = 2;  // exception code
                         Logger.Log.InfoFormat(
                         "[ModBusProtocol] [RECEIVE] {0} (ошибка Modbus, exception)",
