@@ -14,36 +14,36 @@ using Scanner.Log;
 namespace Scanner
 {
     /// <summary>
-    /// Р“Р»Р°РІРЅР°СЏ С„РѕСЂРјР° РїСЂРѕРіСЂР°РјРјС‹
+    /// Главная форма программы
     /// </summary>
     public partial class MainForm : Form
     {
         /// <summary>
-        /// РЎРѕРґРµСЂР¶РёС‚ СЃРѕРѕС‚РІРµС‚СЃС‚РІРёРµ РѕРїСЂРµРґРµР»РµРЅРЅС‹С… РїСЂРёР±РѕСЂРѕРІ СЃРѕ С‚Р°Р±Р»РёС†РµР№
+        /// Содержит соответствие определенных приборов со таблицей
         /// </summary>
         private Dictionary<int, DevInfo> devInfoDictionary = new Dictionary<int, DevInfo>();
         /// <summary>
-        /// РўР°Р±Р»РёС†Р° РЅР°Р№РґРµРЅРЅС‹С… РїСЂРёР±РѕСЂРѕРІ
+        /// Таблица найденных приборов
         /// </summary>
         private DataTable deviceTable;
         /// <summary>
-        /// РЎРєРѕСЂРѕСЃС‚Рё COM-РїРѕСЂС‚Р°
+        /// Скорости COM-порта
         /// </summary>
         private uint[] portSpeedArray;
         /// <summary>
-        /// РћР±СЉРµРєС‚ РґР»СЏ РѕС‚Р»Р°РґРєРё РїРѕСЃС‹Р»Р°РµРјС‹С… СЃРѕРѕР±С‰РµРЅРёР№
+        /// Объект для отладки посылаемых сообщений
         /// </summary>
         private ModBusProtocol protocol;
         /// <summary>
-        /// РћРґРЅРѕРІСЂРµРјРµРЅРЅРѕРµ Р·Р°РїСЂРµС‰Р°РµС‚ РЅ-Р¶С‹ СЂР°Р· РёР·РјРµРЅСЏС‚СЊ СЏСЂРєРѕСЃС‚СЊ Р±РµР· РѕС‚РїСЂР°РІРєРё РїР°РєРµС‚РѕРІ
+        /// Одновременное запрещает н-жы раз изменять яркость без отправки пакетов
         /// </summary>
         private bool BrigtnessValueChanging;
         /// <summary>
-        /// РџРѕРєР°Р·С‹РІР°С‚СЊ Р»РѕРі-С„Р°Р№Р»
+        /// Показывать лог-файл
         /// </summary>
         private bool isShowLog = true;
         /// <summary>
-        /// РћР±СЉРµРєС‚ Р±Р»РѕРєРёСЂРѕРІРєРё РґР»СЏ СЂРµР°РєС†РёРё СѓРІРµРґРѕРјР»РµРЅРёСЏ РЅР° deviceFound 1 СЂР°Р·
+        /// Объект блокировки для реакции уведомления на deviceFound 1 раз
         /// </summary>
         private object threadLock = new object();
         /// <summary>
@@ -68,14 +68,14 @@ namespace Scanner
         private SearchResultRepository searchRepository;
 
         /// <summary>
-        /// РљРѕРЅСЃС‚СЂСѓРєС‚Р¶С‚РѕСЂ
+        /// Конструктжтор
         /// </summary>
         public MainForm()
         {
             InitializeComponent();
             this.Text = string.Format("{0} V{1} ({2:dd.MM.yyyy})", this.Text, ApplicationInformation.ExecutingAssemblyVersion, ApplicationInformation.CompileDate);
 
-            //РЎРѕР·РґР°РЅРёРµ Рё РЅР°СЃС‚СЂРѕР№РєР° СЃС‚Р°РЅРґР°СЂС‚РЅС‹С… РѕР±СЉРµРєС‚РѕРІ
+            //Создание и настройка стандартных объектов
             deviceTable = new DataTable();
             // Column names here are the keys read by SetDataRowValues, UpdateDevInfo,
             // DeleteDevInfo and GetCurrentDevInfoRow; the grid columns bind to them through
@@ -98,7 +98,7 @@ namespace Scanner
             // index.
             deviceTable.DefaultView.Sort = "DeviceNumber asc";
 
-            //Р”Р°С‚Р°РіСЂРёРґ
+            //Датагрид
             deviceOptionsDataGridView.DataSource = deviceTable;
             // The status column is shown only while a survey runs; a search hides it again because
             // search results carry no update status.
@@ -107,9 +107,9 @@ namespace Scanner
             infoButton.Enabled = false;
             editButton.Enabled = false;
 
-            dispatcher = new DeviceOperationDispatcher();   //РЎРѕР·РґР°РЅРёРµ РѕР±СЉРµРєС‚Р° РґРёСЃРїРµС‚С‡РµСЂР°
-            searcher = new DeviceSearcher(dispatcher);      //РЎРѕР·РґР°РЅРёРµ РѕР±СЉРµРєС‚Р° РїРѕРёСЃРєР°
-            survey = new DeviceSurvey(dispatcher);          //РЎРѕР·РґР°РЅРёРµ РѕР±СЉРµРєС‚Р° РѕРїСЂРѕСЃР° РѕРїСЂРµРґРµР»РµРЅРЅС‹С… РїСЂРёР±РѕСЂРѕРІ
+            dispatcher = new DeviceOperationDispatcher();   //Создание объекта диспетчера
+            searcher = new DeviceSearcher(dispatcher);      //Создание объекта поиска
+            survey = new DeviceSurvey(dispatcher);          //Создание объекта опроса определенных приборов
             // The dispatcher and its searcher and survey refer to each other, so both must exist
             // before these back references are set.
             dispatcher.DeviceSearcher = searcher;
@@ -119,7 +119,7 @@ namespace Scanner
             // Checkbox i in the speed group is paired with element i of this array by the name
             // "speedCheckBox" + i; the array length must not exceed the number of checkboxes, or
             // the cast of a missing control throws.
-            portSpeedArray = Series92Helper.GetAvaliblePortSpeedArray();    //РЎРѕР·РґР°РЅРёРµ РјР°СЃСЃРёРІР° СЃРєРѕСЂРѕСЃС‚РµР№
+            portSpeedArray = Series92Helper.GetAvaliblePortSpeedArray();    //Создание массива скоростей
 
             //подписка на события поиска устройств
             searcher.ProgressChanged += new Scanner.Device.Tools.ProgressChangedEventHandler(searcher_ProgressChanged);
@@ -130,8 +130,8 @@ namespace Scanner
             survey.DevInfoUpdated += new DevInfoUpdatedEventHandler(deviceSurvey_DevInfoUpdated);
             survey.SurveyCompleted += new SurveyCompletedEventHandler(survey_SurveyCompleted);
 
-            searchRepository = new SearchResultRepository();        //РЎРѕР·РґР°РЅРёРµ РѕР±СЉРµРєС‚Р° РІСЃРїРѕРјРѕРіР°С‚РµР»СЊРЅРѕРіРѕ РєР»Р°СЃСЃР° СЂР°Р±РѕС‚С‹ СЃ СЃРёСЃС‚РµРјРЅС‹Рј С„Р°Р№Р»РѕРј
-            protocol = new ModBusProtocol();                        //РЎРѕР·РґР°РЅРёРµ РІСЃРїРѕРјРѕРіР°С‚РµР»СЊРЅРѕРіРѕ РѕР±СЉРµРєС‚Р° MODBUS РїСЂРѕС‚РѕРєРѕР»Р°
+            searchRepository = new SearchResultRepository();        //Создание объекта вспомогательного класса работы с системным файлом
+            protocol = new ModBusProtocol();                        //Создание вспомогательного объекта MODBUS протокола
 
             // The timer polls the port list every few seconds; it is started here and again in
             // Load, which has no further effect on a running timer.
@@ -140,7 +140,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РћР±СЂР°Р±РѕС‚РєР° СЃРѕР±С‹С‚РёСЏ С‚Р°Р№РјРµСЂР°
+        /// Обработка события таймера
         /// </summary>
         private void updateTimer_Tick(object sender, EventArgs e)
         {
@@ -148,7 +148,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РћР±РЅРѕРІР»СЏРµС‚ СЃРїРёСЃРѕРє РїРѕСЂС‚РѕРІ РЅР° С„РѕСЂРјРµ
+        /// Обновляет список портов на форме
         /// </summary>
         public void UpdateComPortList()
         {
@@ -166,7 +166,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РЎРїРёСЃРѕРє COM-РїРѕСЂС‚РѕРІ
+        /// Список COM-портов
         /// </summary>
         public IList<string> ComPortList
         {
@@ -179,7 +179,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РўРµРєСѓС‰РёР№ COM-РїРѕСЂС‚
+        /// Текущий COM-порт
         /// </summary>
         private string ComPort
         {
@@ -202,7 +202,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РЎРїРёСЃРѕРє РІС‹Р±СЂР°РЅРЅС‹С… СЃРєРѕСЂРѕСЃС‚РµР№ РѕРїСЂРѕСЃР°
+        /// Список выбранных скоростей опроса
         /// </summary>
         public IList<string> CheckedPortSpeedList
         {
@@ -237,7 +237,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РџСЂРѕС†РµРЅС‚ С‚Р°Р№РјР°СѓС‚Р°
+        /// Процент таймаута
         /// </summary>
         private int Timeout
         {
@@ -248,7 +248,7 @@ namespace Scanner
         }
         
         /// <summary>
-        /// Р”РёР°РїР°Р·РѕРЅ Р°РґСЂРµСЃРѕРІ РѕРїСЂРѕСЃР°
+        /// Диапазон адресов опроса
         /// </summary>
         private string DevAddrRange
         {
@@ -257,11 +257,11 @@ namespace Scanner
         }
         
         /// <summary>
-        /// РџСЂРѕРіСЂСѓР·РєР° С„РѕСЂРјС‹
+        /// Прогрузка формы
         /// </summary>
         private void MainForm_Load(object sender, EventArgs e)
         {
-            //Р—Р°РіСЂСѓР· РѕР±Р»Р°СЃС‚Рё РїРѕРёСЃРєР°
+            //Загруз области поиска
             if (Properties.Settings.Default.MainFormLocation != new System.Drawing.Point(-1, -1))
                 this.Location = Properties.Settings.Default.MainFormLocation;
 
@@ -295,7 +295,7 @@ namespace Scanner
             else
                 DevAddrRange = Properties.Settings.Default.DevAddrRange;
 
-            //Р—Р°РіСЂСѓР· С€РёСЂРёРЅС‹ СЃС‚РѕР»Р±С†РѕРІ РґР°С‚Р°РіСЂРёРґР°
+            //Загруз ширины столбцов датагрида
             int[] width = Properties.Settings.Default.DeviceOptionsDataGridViewWidthArray.Cast<string>().Select(a => int.Parse(a)).ToArray();
             for (int i = 0; i < width.Length; i++)
                 deviceOptionsDataGridView.Columns[i].Width = width[i];
@@ -309,11 +309,11 @@ namespace Scanner
 
         private void LoadSearchResult()
         {
-            //Р—Р°РіСЂСѓР· СЏСЂР»С‹РєРѕРІ РґР»СЏ С„РёР»СЊС‚СЂР°С†РёРё
+            //Загруз ярлыков для фильтрации
             searchRepository.Read();
             searchRepository.DeviceGroupTable.DefaultView.Sort = "Id asc";
 
-            //РџСЂРёРІСЏР·РєР° РєРѕРЅС‚СЂРѕР»Р° выбора к таблице
+            //Привязка контрола выбора к таблице
             searchResultComboBox.DisplayMember = "Name";
             searchResultComboBox.ValueMember = "Id";
             searchResultComboBox.DataSource = searchRepository.DeviceGroupTable;
@@ -361,14 +361,14 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РџСЂРѕРёСЃС…РѕРґРёС‚ РґРѕ Р·Р°РєСЂС‹С‚РёСЏ С„РѕСЂРјС‹, РґР»СЏ РІС‹РіСЂСѓР·Рє Р»РѕРіР° Рё СЃРѕС…СЂР°РЅРµРЅРёСЏ РЅР°СЃС‚СЂРѕРµРє СЃРёСЃС‚РµРјС‹
+        /// Происходит до закрытия формы, для выгрузк лога и сохранения настроек системы
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Background work is stopped and disposed before settings are read, so no device event
             // updates the controls while the form is closing.
-            dispatcher.Stop();                 //РћСЃС‚РѕРЅРѕРІРєР° РїРѕС‚РѕРєР° РѕР±С‰РµР№ СЂР°Р±РѕС‚С‹
-            dispatcher.Dispose();              //РS РѕС‡РёСЃС‚РєР° РѕР±С‰РёС… РѕР±СЉРµРєС‚РѕРІ 
+            dispatcher.Stop();                 //Остоновка потока общей работы
+            dispatcher.Dispose();              //И очистка общих объектов 
 
             // The bounds of a minimized or maximized window are not saved, so the previous location
             // and size are kept instead.
@@ -399,7 +399,7 @@ namespace Scanner
             Properties.Settings.Default.AllAddr = allAddrCheckBox.Checked;
             Properties.Settings.Default.DevAddrRange = DevAddrRange;
 
-            //РЎРѕС…СЂР°РЅРµРЅРёРµ С€РёСЂРёРЅС‹ СЃС‚РѕР»Р±С†РѕРІ РґР°С‚Р°РіСЂРёРґР°
+            //Сохранение ширины столбцов датагрида
             string[] width = deviceOptionsDataGridView.Columns.Cast<DataGridViewColumn>().Select(a => a.Width.ToString()).ToArray();
             Properties.Settings.Default.DeviceOptionsDataGridViewWidthArray.Clear();
             Properties.Settings.Default.DeviceOptionsDataGridViewWidthArray.AddRange(width);
@@ -414,12 +414,12 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р”РѕР±Р°РІР»РµРЅРёРµ РЅРѕРІРѕР№ РёРЅС„РѕСЂРјР°С†РёРё РѕР± СѓСЃС‚СЂРѕР№СЃС‚РІРµ
+        /// Добавление новой информации об устройстве
         /// осуществляется проверка на наличие устройств в списке, при их отсутствии добавляет
         /// </summary>
         public void AddDevInfo(DevInfo newDevInfo)
         {
-            //РџРѕРїС‹С‚РєР° РЅР°Р№С‚Рё СЃРѕРІРїР°РґРµРЅРёСЏ Рё Р·Р°С‚РµРј РґРѕР±Р°РІРёС‚СЊ
+            //Попытка найти совпадения и затем добавить
             foreach (DevInfo info in devInfoDictionary.Values.ToList())
             {
                 if (info.DeviceNumber == newDevInfo.DeviceNumber && info.PortSpeed == newDevInfo.PortSpeed)
@@ -449,7 +449,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РћР±РЅРѕРІР»СЏРµС‚ РёРЅС„РѕСЂРјР°С†РёСЋ РѕР± СѓСЃС‚СЂРѕР№СЃС‚РІРµ
+        /// Обновляет информацию об устройстве
         /// </summary>
         public void UpdateDevInfo(DevInfo info)
         {
@@ -478,13 +478,13 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р—Р°РїРѕР»РЅСЏРµС‚ СЃС‚СЂРѕРєСѓ СЃ РёРЅС„РѕСЂРјР°С†РёРµР№ РѕР± СѓСЃС‚СЂРѕР№СЃС‚РІРµ
+        /// Заполняет строку с информацией об устройстве
         /// </summary>
         private void SetDataRowValues(DataRow row, DevInfo info)
         {
             if (row != null)
             {
-                //Р¤РѕСЂРјРёСЂРѕРІР°РЅРёРµ СЃС‚СЂРѕРєРё РёРЅС„РѕСЂРјР°С†РёРё РѕР± СѓСЃС‚СЂРѕР№СЃС‚РІРµ
+                //Формирование строки информации об устройстве
                 row["DeviceId"] = info.Id;
                 row["UpdateStatus"] = info.UpdateStatus;
                 row["DeviceNumber"] = info.DeviceNumber;
@@ -533,11 +533,11 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РЎРѕР±С‹С‚РёРµ РґР»СЏ РІС‹РїРѕР»РµРЅРёСЏ СЃ РѕРєРѕРЅС‡Р°РЅРёРµРј РїРѕРёСЃРєР°
+        /// Событие для выполения с окончанием поиска
         /// </summary>
         private void searcher_SearchCompleted(AsyncCompletedEventArgs arg)
         {
-            //Р Р°Р·Р±Р»РѕРєРёСЂРѕРІРєР° РєРѕРЅС‚СЂРѕР»Р»РѕРІ
+            //Разблокировка контроллов
             devicePortComboBox.Enabled = true;
 
             // This undoes the lockout made in searchButton_Click; every control disabled there
@@ -565,7 +565,7 @@ namespace Scanner
 
         private void searcher_ProgressChanged(Scanner.Device.Tools.ProgressChangedEventArgs e)
         {
-            //РћР±РЅРѕРІР»РµРЅРёРµ РёРЅС„РѕСЂРјР°С†РёРё РїСЂРѕРіСЂРµСЃСЃР°
+            //Обновление информации прогресса
             searchProgressBar.Value = (int)e.Progress;
             currentSpeedValueLabel.Text = e.PortSpeed.ToString();
             currentDeviceNumberValueLabel.Text = e.DeviceNumber.ToString();
@@ -616,9 +616,9 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р¤РѕСЂРјРёСЂСѓРµС‚ РјР°СЃСЃРёРІ СЃ Р°РґСЂРµСЃР°РјРё РѕРїСЂРѕСЃР°
+        /// Формирует массив с адресами опроса
         /// </summary>
-        /// <returns>РњР°СЃСЃРёРІ ModBus Р°РґСЂРµСЃРѕРІ</returns>
+        /// <returns>Массив ModBus адресов</returns>
         private byte[] GetDevNumArray()
         {
             IList<byte> list = new List<byte>();
@@ -682,7 +682,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р—Р°РїСѓСЃРє РїРѕРёСЃРєР°
+        /// Запуск поиска
         /// </summary>
         private void searchButton_Click(object sender, EventArgs e)
         {
@@ -747,7 +747,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р’РѕР·РІСЂР°С‰Р°РµС‚ СѓСЃС‚СЂРѕР№СЃС‚РІРѕ СЃ РЅР°Р№РґРµРЅРЅС‹РјРё Р°РґСЂРµСЃР°РјРё
+        /// Возвращает устройство с найденными адресами
         /// </summary>
         private DevInfo GetCurrentDevInfoRow()
         {
@@ -767,7 +767,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р РµР¶РёРј РЅР°СЃС‚СЂРѕР№РєРё
+        /// Режим настройки
         /// </summary>
         private void deviceOptionsDataGridView_KeyDown(object sender, KeyEventArgs e)
         {
@@ -779,7 +779,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р’С‹РІРѕРґРёС‚ РёРЅС„РѕСЂРјР°С†РёСЋ РІ СЃС‚РѕР»Р±С†С‹ "Relay" Рё "AnalogOutput"
+        /// Выводит информацию в столбцы "Relay" и "AnalogOutput"
         /// </summary>
         private void deviceOptionsDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -871,7 +871,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р’С‹РІРѕРґРёС‚ РёСЃС‚РѕСЂРёСЋ РїРѕ СѓСЃС‚СЂРѕР№СЃС‚РІСѓ, СЃРѕР±СЃС‚РІРµРЅРЅРѕ СЃС‚СЂРѕРєСѓ С‚Р°Р±Р»РёС†С‹
+        /// Выводит историю по устройству, собственно строку таблицы
         /// </summary>
         private void Info()
         {
@@ -891,7 +891,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РљРЅРѕРїРєР° РїРѕРєР°Р·СЃР°С‚СЊ РёРЅС„РѕСЂРјР°С†РёСЋ РѕР± СѓСЃС‚СЂРѕР№СЃС‚РІРµ
+        /// Кнопка показсать информацию об устройстве
         /// </summary>
         private void infoToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -922,7 +922,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РќР° РІРІРѕРґ РЅР°РґРѕ СЌСЃС‚СЊ СЃРёРјРІРѕР»С‹ - , ; Рё С†РёС„СЂС‹
+        /// На ввод надо эсть символы - , ; и цифры
         /// </summary>
         private void devAddrRangeTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -933,7 +933,7 @@ namespace Scanner
         }
         
         /// <summary>
-        /// РџСЂРѕРІРµСЂРєР° РіСЂСѓРїРїС‹ РІРІРѕРґРѕРЅРё РЅР° РїСЂР°РІРёР»СЊРЅРѕСЃС‚СЊ
+        /// Проверка группы вводони на правильность
         /// </summary>
         public bool Validate()
         {
@@ -955,7 +955,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РџСЂРѕРІРµСЂРєР° АВДИАПАЗОН АДРЕСОВ" РЅР° РїСЂР°РІРёР»СЊРЅРѕСЃС‚СЊ РІРІРѕРґР° РґР°РЅРЅС‹С…
+        /// Проверка АВДИАПАЗОН АДРЕСОВ" на правильность ввода данных
         /// </summary>
         private bool ValidateRangeValue(string strRangeArray)
         {
@@ -999,7 +999,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РџСЂРѕРІРµСЂРєР° Р°РґСЂРµСЃР° РїРѕСЂС‚Р° РЅР° РєРѕСЂСЂРµРєС‚РЅРѕСЃС‚СЊ
+        /// Проверка адреса порта на корректность
         /// </summary>
         private bool ValidateDevicePort(string portName)
         {
@@ -1027,7 +1027,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РџСЂРѕРІРµСЂРєР° СЃРєРѕСЂРѕСЃС‚Рё РїРµСЂРµРґР°С‡Рё РґР°РЅРЅС‹С…
+        /// Проверка скорости передачи данных
         /// </summary>
         private bool ValidateDevicePortSpeed(IList<string> portSpeedArray)
         {
@@ -1043,7 +1043,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РђРґР°РїС‚РёСЂРѕРІР°РЅРёРµ С‚Р°Р№РјР°СѓС‚Р° РѕРїСЂРѕСЃР°
+        /// Адаптирование таймаута опроса
         /// </summary>
         private void timeoutTrackBar_ValueChanged(object sender, EventArgs e)
         {
@@ -1051,7 +1051,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// РЎРѕР±С‹С‚РёРµ РІС‹Р·С‹РІР°РµРјРѕРµ РЅР° РѕС‚РєСЂС‹С‚РёРµ контекстного РјРµРЅСЋ
+        /// Событие вызываемое на открытие контекстного меню
         /// </summary>
         private void contextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
@@ -1068,7 +1068,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р’С‹Р±СЂР°С‚СЊ РІСЃРµ РґРѕСЃС‚СѓРїРЅС‹Рµ Р°РґСЂРµСЃР° РѕРїСЂРѕСЃР° РѕС‚ 1 РґРѕ 255
+        /// Выбрать все доступные адреса опроса от 1 до 255
         /// </summary>
         private void allAddrCheckBox_CheckedChanged(object sender, EventArgs e)
         {
@@ -1086,7 +1086,7 @@ namespace Scanner
         }
 
         /// <summary>
-        /// Р—Р°РїСѓСЃРєР°РµС‚ РѕРїСЂРѕСЃ РЅР°Р№РґРµРЅРЅС‹С… СѓСЃС‚СЂРѕР№СЃС‚РІ
+        /// Запускает опрос найденных устройств
         /// </summary>
         private void deviceSurveyButton_Click(object sender, EventArgs e)
         {
