@@ -93,28 +93,27 @@ namespace Scanner.Device.Series92
         {
             Logger.Log.Info("[Series92Helper] [Получение имени прибора]");
 
-            string str = "";            
+            string name = "";            
 
             // One 4096-byte buffer is reused by all three requests below, so the status byte read
             // later is whatever the last reply left there.
             byte[] receive = new byte[0x1000];
 
-            bool flag = false;
+            bool olderModel = false;
 
             try
             {
               protocol.Send(currentDevNum, 3, 0x5000, 8); // Команда Считать Наименование Прибора =0x50 из таблицы 11 Руководства по эксплуатации
               protocol.GetReceivedData(receive,false);
-              char[] separator = new char[] { '.' };
               // Reply data starts after the 3-byte header (address, function, byte count); 16
               // bytes are decoded as KOI8-R.
-              str =@System.Text.Encoding.GetEncoding("koi8r").GetString(receive, 3, 0x10).TrimEnd(new char[0]);
-              string[] strArray2 = str.Split(separator); //Во внутренней прошивке имя прибора может содержать точку, убираем ее и следующее за ней значение
+              name = Encoding.GetEncoding("koi8r").GetString(receive, 3, 0x10).TrimEnd();
+              string[] nameParts = name.Split('.'); //Во внутренней прошивке имя прибора может содержать точку, убираем ее и следующее за ней значение
               // A name before the dot is used only when it has no spaces; otherwise the whole
               // decoded string is kept.
-              if (strArray2[0].IndexOf(' ') < 0)
+              if (nameParts[0].IndexOf(' ') < 0)
               {
-                 str = strArray2[0];
+                 name = nameParts[0];
               }
 
             }
@@ -122,22 +121,22 @@ namespace Scanner.Device.Series92
 
             // A non-empty name from the device wins; only when that request fails or yields
             // nothing is the model worked out from status bits.
-            if (str != "")
+            if (name != "")
             {
-               return str;
+               return name;
             }
 
             try
             {
-              // Whether this request fails decides the family: an exception sets flag, which
+              // Whether this request fails decides the family: an exception sets olderModel, which
               // selects the branch for older models below.
               protocol.Send(currentDevNum, 0x66, 0xFF0F, 1); // Команда DEV_INFO = 0x66 из таблицы 11 Руководства по эксплуатации
               protocol.GetReceivedData(receive,false);
-              flag = false;
+              olderModel = false;
             }
             catch 
             {
-              flag = true;              
+              olderModel = true;              
             }
             // This request is not wrapped in try, so a failure here propagates to the caller. The
             // reply's data byte receive[3] carries the model bits tested below.
@@ -147,9 +146,9 @@ namespace Scanner.Device.Series92
             // request succeeded.
             if (receive[4] == 0xff)
             {
-                flag = true;
+                olderModel = true;
             }
-            if (flag)
+            if (olderModel)
             {
                 // Tests run in this order, so a byte with several bits set maps to the first
                 // match; e.g. 0xC0 gives the 0x80 model. If no bit matches here, the code falls
