@@ -179,21 +179,21 @@ namespace Scanner.Device.Series92
                 this.send[1] = info.PointPosition;
                 // All register addresses in these branches belong to the device type that is being
                 // written. The same address means different settings on different types. For
-                // example 5654 holds the speed and number on the first group but the display
+                // example 0x1616 holds the speed and number on the first group but the display
                 // measure time on PQMeterX49.
                 this.Send(currentDevNum, 6, 0, this.send, 0, 2, true, false);
 
                 Log.Info("[DevInfoWriter] [Запись верхнего значения входного сигнала]");
 
                 Utils.UIntToBCD((ulong)info.MaxVisibleValue, this.send, 0, 4);
-                this.Send(currentDevNum, 6, 514, this.send, 0, 4, true, false);
+                this.Send(currentDevNum, 6, 0x0202, this.send, 0, 4, true, false);
 
                 if (info.DisplayMeasureTime != null)
                 {
                     Log.Info("[DevInfoWriter] [Запись времени измерения на индикации]");
 
                     Utils.DoubleToBCD((double)info.DisplayMeasureTime, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 3598, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0E0E, this.send, 0, 4, true, false);
                 }
 
                 if (info.HaveRelay)
@@ -201,17 +201,17 @@ namespace Scanner.Device.Series92
                     Log.Info("[DevInfoWriter] [Запись верхнего порога срабатывания реле (первая пара реле)]");
 
                     this.SetRelativeTresholdValue(this.send, 0, info.RelayTresholdValues[0].Value);
-                    this.Send(currentDevNum, 6, 1542, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0606, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись нижнего порога срабатывания реле (первая пара реле)]");
 
                     this.SetRelativeTresholdValue(this.send, 0, info.RelayTresholdValues[1].Value);
-                    this.Send(currentDevNum, 6, 2570, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0A0A, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись времени перепроверки условия срабатывания реле]");
 
                     Utils.DoubleToBCD((double)info.RelayDelay, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 4626, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x1212, this.send, 0, 4, true, false);
                 }
 
                 Log.Info("[DevInfoWriter] [Запись скорости порта и номера устройства + все сохраняем]");
@@ -221,7 +221,7 @@ namespace Scanner.Device.Series92
                 // This must be the last write at the old number and speed. The device stops
                 // answering there once it applies and saves them, so this final request gets no
                 // reply check.
-                this.Send(currentDevNum, 6, 5654, this.send, 0, 2, true, true);
+                this.Send(currentDevNum, 6, 0x1616, this.send, 0, 2, true, true);
 
                 // Gives the device time to switch to the new settings before the port follows it
                 // to the new speed.
@@ -290,7 +290,7 @@ namespace Scanner.Device.Series92
                     Log.Info("[DevInfoWriter] [Запись времени измерения на индикации]");
 
                     Utils.DoubleToBCD((double)info.DisplayMeasureTime, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 5654, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x1616, this.send, 0, 4, true, false);
                 }
 
                 Log.Info("[DevInfoWriter] [Запись яркости и позиции запятой]");
@@ -302,39 +302,39 @@ namespace Scanner.Device.Series92
                 Log.Info("[DevInfoWriter] [Запись номинального значения]");
 
                 Utils.UIntToBCD((ulong)info.MaxVisibleValue, this.send, 0, 4);
-                this.Send(currentDevNum, 6, 514, this.send, 0, 4, true, false);
+                this.Send(currentDevNum, 6, 0x0202, this.send, 0, 4, true, false);
 
                 if (info.HaveRelay)
                 {
                     Log.Info("[DevInfoWriter] [Запись верхнего порога срабатывания реле (первая пара реле)]");
 
                     this.SetRelativeTresholdValue(this.send, 0, info.RelayTresholdValues[0].Value);
-                    this.Send(currentDevNum, 6, 1542, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0606, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись нижнего порога срабатывания реле (первая пара реле)]");
 
                     this.SetRelativeTresholdValue(this.send, 0, info.RelayTresholdValues[1].Value);
-                    this.Send(currentDevNum, 6, 2570, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0A0A, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись верхнего порога срабатывания реле (вторая пара реле)]");
 
                     this.SetRelativeTresholdValue(this.send, 0, info.RelayTresholdValues[2].Value);
-                    this.Send(currentDevNum, 6, 3598, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0E0E, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись нижнего порога срабатывания реле (вторая пара реле)]");
 
                     this.SetRelativeTresholdValue(this.send, 0, info.RelayTresholdValues[3].Value);
-                    this.Send(currentDevNum, 6, 4626, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x1212, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись времени перепроверки условия срабатывания реле]");
 
                     Utils.DoubleToBCD((double)info.RelayDelay, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 6682, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x1A1A, this.send, 0, 4, true, false);
                 }
 
                 this.send[0] = (Byte)newPortSpeedIndex;
                 this.send[1] = info.NewDeviceNumber;
-                this.Send(currentDevNum, 6, 7710, this.send, 0, 2, true, true);
+                this.Send(currentDevNum, 6, 0x1E1E, this.send, 0, 2, true, true);
 
                 Thread.Sleep(200);
             }
@@ -347,7 +347,7 @@ namespace Scanner.Device.Series92
                     Log.Info("[DevInfoWriter] [Запись времени измерения на индикации]");
 
                     Utils.DoubleToBCD((double)info.DisplayMeasureTime, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 2570, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0A0A, this.send, 0, 4, true, false);
                 }
 
                 this.send[0] = info.Brightness.Value;
@@ -360,24 +360,24 @@ namespace Scanner.Device.Series92
                     Log.Info("[DevInfoWriter] [Запись верхнего порога срабатывания реле (первая пара реле)]");
 
                     Utils.DoubleToBCD(info.RelayTresholdValues[0].Value, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 514, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0202, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись нижнего порога срабатывания реле (первая пара реле)]");
 
                     Utils.DoubleToBCD(info.RelayTresholdValues[1].Value, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 1542, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0606, this.send, 0, 4, true, false);
 
                     Log.Info("[DevInfoWriter] [Запись времени перепроверки условия срабатывания реле]");
 
                     Utils.DoubleToBCD((double)info.RelayDelay, this.send, 0, 4, 1);
-                    this.Send(currentDevNum, 6, 3598, this.send, 0, 4, true, false);
+                    this.Send(currentDevNum, 6, 0x0E0E, this.send, 0, 4, true, false);
                 }
 
                 Log.Info("[DevInfoWriter] [Запись скорости порта и номера устройства + все сохраняем]");
 
                 this.send[0] = (Byte)newPortSpeedIndex;
                 this.send[1] = info.NewDeviceNumber;
-                this.Send(currentDevNum, 6, 4626, this.send, 0, 2, true, true);
+                this.Send(currentDevNum, 6, 0x1212, this.send, 0, 2, true, true);
 
                 Thread.Sleep(200);
             }
@@ -390,7 +390,7 @@ namespace Scanner.Device.Series92
         /// Writes length registers starting at address with Modbus function 6, one register per
         /// request. In eqMode each data byte becomes a register whose high byte is 0xFF, or 0xFE
         /// when the data byte is itself 0xFF, and the address steps by 0x0101 instead of 1.
-        /// Example: bytes {5, 0xFF} at address 0 give registers 0x0000=0xFF05 and 0x0101=0xFE0FF.
+        /// Example: bytes {5, 0xFF} at address 0 give registers 0x0000=0xFF05 and 0x0101=0xFEFF.
         /// Throws on the first echoed value that differs from what was sent, so Write stops there.
         /// </summary>
         public bool Send(Byte devNum, Byte func, ushort address, byte[] data, byte offset, byte length, bool eqMode = false, bool save = false)
@@ -398,14 +398,13 @@ namespace Scanner.Device.Series92
             ushort sendData;
             ushort receiveData;
             ushort sendAddr = address;
-            byte currency = length;
             bool lastCheck = false;
 
             if (func == 6)
             {
                 if (eqMode)
                 {
-                    for (int i = 0; i < currency; i++)
+                    for (int i = 0; i < length; i++)
                     {
                         if (data[i + offset] == 0xFF)
                             this.tSend[i * 2] = 0xFE;
@@ -418,19 +417,19 @@ namespace Scanner.Device.Series92
                     // With save set, the last register's high byte is replaced by its own low
                     // byte, so the final pair reads like 0x0303 rather than 0xFF03.
                     if (save)
-                        this.tSend[currency * 2 - 2] = this.tSend[currency * 2 - 1];
+                        this.tSend[length * 2 - 2] = this.tSend[length * 2 - 1];
                 }
                 else
-                    Array.Copy(data, offset, this.tSend, 0, currency * 2);
+                    Array.Copy(data, offset, this.tSend, 0, length * 2);
             }
             else
-                Array.Copy(data, offset, this.tSend, 0, currency * 2);
+                Array.Copy(data, offset, this.tSend, 0, length * 2);
 
-            for (int i = 0; i < currency; i++)
+            for (int i = 0; i < length; i++)
             {
                 sendData = (ushort)((this.tSend[i * 2] << 0x08) + this.tSend[i * 2 + 1]);
                 this.protocol.Send(devNum, func, sendAddr, sendData);
-                lastCheck = (i == (currency - 1));
+                lastCheck = (i == (length - 1));
 
                 // With save set, the reply to the last register is not read, so that request is
                 // never checked and the method returns true without it.
