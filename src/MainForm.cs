@@ -759,8 +759,7 @@ namespace Scanner
             {
                 DataRow row = ((DataRowView)dataRow.DataBoundItem).Row;
                 int index = int.Parse(row["DeviceId"].ToString());
-                DevInfo info = devInfoDictionary[index];
-                return info;
+                return devInfoDictionary[index];
             }
 
             return null;
@@ -945,7 +944,7 @@ namespace Scanner
             
             // hasErrors is reset first and set by SetError, so each control keeps its own message
             // while any one error fails the whole check.
-            return hasErrors ? false : true;
+            return !hasErrors;
         }
 
         public void SetError(Control ctrl, string error)

@@ -262,7 +262,7 @@ namespace Scanner.Device
                 // PointPosition 0 give "1000", then "1.000", then 1.0; Max 500 with PointPosition
                 // 1 gives "0500", then "05.00", then 5.0.
                 int diffVal = MaxVisibleValue - minVal;
-                string valStr = diffVal.ToString().PadLeft(4, '0'); ;
+                string valStr = diffVal.ToString().PadLeft(4, '0');
                 valStr = valStr.Insert(PointPosition + 1, Utils.DecimalSeparator);
 
                 // double.Parse uses the current thread culture, so the result depends on
@@ -292,8 +292,7 @@ namespace Scanner.Device
         {
             get
             {
-                string result = MaxVisibleValue.ToString();
-                return result;
+                return MaxVisibleValue.ToString();
             }
         }
 

@@ -360,7 +360,7 @@ namespace Scanner.Device.Protocols
 
             for (int pos = 0; pos < len; pos++)
             {
-                crc ^= (ushort)buf[pos];
+                crc ^= buf[pos];
 
                 for (int i = 8; i != 0; i--)
                 {

@@ -136,8 +136,7 @@ namespace Scanner.Device.Series92
 		{
 			get
 			{
-				var tmp = this.indicatorTypeComboBox.SelectedItem.ToString();
-				return this.indicatorTypes[tmp];
+				return this.indicatorTypes[this.indicatorTypeComboBox.SelectedItem.ToString()];
 			}
 
 			set
@@ -193,8 +192,7 @@ namespace Scanner.Device.Series92
 		{
 			get
 			{
-				var tmp = this.analogOutputTypeComboBox.SelectedItem.ToString();
-				return this.analogOutputTypes[tmp];
+				return this.analogOutputTypes[this.analogOutputTypeComboBox.SelectedItem.ToString()];
 			}
 			set
 			{
@@ -300,8 +298,6 @@ namespace Scanner.Device.Series92
 				// проверяем записанные и считанные настройки
 				if (!this.newDevInfo.Equals(this.devInfo, "writable"))
 				{
-					var s1 = this.devInfo.ToString("writable");
-					var s2 = this.newDevInfo.ToString("writable");
 					Logger.Log.Error("[ConfigForm] [Не совпадают записанные и повторно считанные данные]");
 					throw new Exception("Во время записи произошла ошибка, не совпадают записанные и считанные данные");
 				}
@@ -351,7 +347,7 @@ namespace Scanner.Device.Series92
 			{
 				// This limits the value to the short range, so the MaxVisibleValue and
 				// MinVisibleValue getters cannot overflow in short.Parse.
-				if ((value < -32768) || (value > 32767))
+				if ((value < short.MinValue) || (value > short.MaxValue))
 				{
 					error = this.outOfRangeMsg;
 				}
@@ -1050,7 +1046,7 @@ namespace Scanner.Device.Series92
 			{
 				if (info.AnalogOutputType.HasValue)
 				{
-					this.AnalogOutputType = (ushort)info.AnalogOutputType.Value;
+					this.AnalogOutputType = info.AnalogOutputType.Value;
 				}
 				else
 				{
@@ -1190,10 +1186,9 @@ namespace Scanner.Device.Series92
 				Stream myStream;
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
 				saveFileDialog.InitialDirectory = System.Environment.CurrentDirectory + @"\Backups";
-				string tmp = this.newDevInfo.DeviceName.Replace(" / ", ",");
 				// The file name is built from the device name with " / " changed to ",", then the
 				// device number and the current time formatted as MMddyyyyHHmm.
-				saveFileDialog.FileName = tmp + "_" + this.newDevInfo.DeviceNumber + "_" + DateTime.Now.ToString("MMddyyyyHHmm") + ".xml";
+				saveFileDialog.FileName = this.newDevInfo.DeviceName.Replace(" / ", ",") + "_" + this.newDevInfo.DeviceNumber + "_" + DateTime.Now.ToString("MMddyyyyHHmm") + ".xml";
 				saveFileDialog.Filter = "xml files (*.xml)|*.xml|All files (*.*)|*.*";
 				saveFileDialog.FilterIndex = 1;
 				saveFileDialog.RestoreDirectory = true;

@@ -335,7 +335,7 @@ namespace Scanner.Device.Series92
                                 Logger.Log.Info("[DevInfoReader] [Получение типа индикации]");
                                 protocol.Send(n, 0x03, 0x005e, 0x0001);
                                 protocol.GetReceivedData(receive, true);
-                                info.IndicatorType = (ushort)receive[4];
+                                info.IndicatorType = receive[4];
                             }
                             catch { }
 
@@ -344,7 +344,7 @@ namespace Scanner.Device.Series92
                                 Logger.Log.Info("[DevInfoReader] [Получение типа аналогового выхода]");
                                 protocol.Send(n, 0x03, 0x005f, 0x0001);
                                 protocol.GetReceivedData(receive, true);
-                                info.AnalogOutputType = (ushort)receive[4];
+                                info.AnalogOutputType = receive[4];
                             }
                             catch { }
 

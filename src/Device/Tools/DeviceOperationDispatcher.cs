@@ -137,10 +137,8 @@ namespace Scanner.Device.Tools
         /// <param name="operation">Операция для которой выводится сообщение</param>
         public override void ShowMessage(string message, OperationBase operation)
         {
-            string caption = "";
-
-                // Operation must not be null.
-                caption = operation.Name;
+            // Operation must not be null.
+            string caption = operation.Name;
             if (Parent != null)
             {
                 if (Parent.InvokeRequired)

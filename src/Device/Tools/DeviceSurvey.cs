@@ -193,7 +193,7 @@ namespace Scanner.Device.Tools
                                     }
                                 }
                                 //асинхронный вызов события обновления состояния устройства
-                                asyncOperation.Post(devInfoUpdated, (object)info);
+                                asyncOperation.Post(devInfoUpdated, info);
                             } //foreach
                         } //foreach
                         //подождем перед следующим опросом
