@@ -82,7 +82,7 @@ namespace Scanner
 			this.listView.TabIndex = 8;
 			this.listView.UseCompatibleStateImageBehavior = false;
 			this.listView.View = System.Windows.Forms.View.Details;
-			this.listView.CellEditStarting += new BrightIdeasSoftware.CellEditEventHandler(this.objectListView1_CellEditStarting);
+			this.listView.CellEditStarting += new BrightIdeasSoftware.CellEditEventHandler(this.listView_CellEditStarting);
 			// 
 			// olvColumnName
 			// 

@@ -186,12 +186,12 @@ namespace Scanner
                 unitString = (devInfo.ParametersUnits != null && devInfo.ParametersUnits.Length > 0 && !String.IsNullOrWhiteSpace(devInfo.ParametersUnits[i]))
                     ? ", " + devInfo.ParametersUnits[i] : "";
 
-                info = new DevInfoNode("Измерения", 70 + i * 2, String.Format("Значение {0} отображаемое на индикаторе{1}", devInfo.MeasureParameters[i], unitString), devInfo.GerFormattedVisibleValue(i), "");
+                info = new DevInfoNode("Измерения", 70 + i * 2, String.Format("Значение {0} отображаемое на индикаторе{1}", devInfo.MeasureParameters[i], unitString), devInfo.GetFormattedVisibleValue(i), "");
                 listDevInfoParameters.Add(info);
 
                 // The RS-485 value is always labelled in raw units, whatever the display unit is.
                 unitString = ", ед";
-                info = new DevInfoNode("Измерения", 71 + i * 2, String.Format("Значение {0} по RS-485{1}", devInfo.MeasureParameters[i], unitString), devInfo.GerFormattedMeasuredValue(i), "");
+                info = new DevInfoNode("Измерения", 71 + i * 2, String.Format("Значение {0} по RS-485{1}", devInfo.MeasureParameters[i], unitString), devInfo.GetFormattedMeasuredValue(i), "");
                 listDevInfoParameters.Add(info);
             }
 
@@ -258,7 +258,7 @@ namespace Scanner
         /// its name and description below and lets the cell text be selected and copied without
         /// changing the row.
         /// </summary>
-        void objectListView1_CellEditStarting(object sender, CellEditEventArgs e)
+        void listView_CellEditStarting(object sender, CellEditEventArgs e)
         {
             DevInfoNode row = (DevInfoNode)e.RowObject;
 

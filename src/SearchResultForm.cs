@@ -383,7 +383,7 @@ namespace Scanner {
         }
 
         public Boolean Validate() {
-            Boolean isValid = false;
+            Boolean nameTaken = false;
             // Only the list added from search results is checked. A Detached row means it was
             // removed, so there is nothing to check.
             if (newGroupRow != null && newGroupRow.RowState != DataRowState.Detached) {
@@ -395,14 +395,13 @@ namespace Scanner {
                     if (index >= 0)
                         groupsSource.Position = index;
                     errorProvider.SetError(groupNameTextBox, "Список с таким именем уже существует, задайте другое имя.");
-                    // Set when a duplicate is found. The return value is inverted, so true means
-                    // saving may go ahead.
-                    isValid = true;
+                    // Saving goes ahead only when no other list has this name.
+                    nameTaken = true;
                 } else {
                     errorProvider.SetError(groupNameTextBox, "");
                 }
             }            
-            return !isValid;
+            return !nameTaken;
         }
 
         private void saveButton_Click(object sender, EventArgs e) {

@@ -634,7 +634,7 @@ namespace Scanner.Device
         /// </summary>
         /// <param name="num">Номер параметра.</param>
         /// <returns>Форматированное значение.</returns>
-        public string GerFormattedMeasuredValue(int num)
+        public string GetFormattedMeasuredValue(int num)
         {
             if (MeasuredValues != null && num < MeasuredValues.Length && MeasuredValues[num] != null)
             {
@@ -661,7 +661,7 @@ namespace Scanner.Device
                 {
                     for (int i = 0; i < MeasuredValues.Length; i++)
                     {
-                        result += this.GerFormattedMeasuredValue(i);
+                        result += this.GetFormattedMeasuredValue(i);
 
                         if (i != this.MeasuredValues.Length - 1)
                         {
@@ -685,7 +685,7 @@ namespace Scanner.Device
         /// </summary>
         /// <param name="num">Номер параметра.</param>
         /// <returns>Форматированное значение.</returns>
-        public String GerFormattedVisibleValue(int num)
+        public String GetFormattedVisibleValue(int num)
         {
             if (VisibleValues != null && num < VisibleValues.Length && VisibleValues[num] != null)
             {
@@ -712,7 +712,7 @@ namespace Scanner.Device
                 {
                     for (int i = 0; i < VisibleValues.Length; i++)
                     {
-                        result += this.GerFormattedVisibleValue(i);
+                        result += this.GetFormattedVisibleValue(i);
 
                         if (i != this.VisibleValues.Length - 1)
                         {

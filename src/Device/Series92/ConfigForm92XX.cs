@@ -444,7 +444,7 @@ namespace Scanner.Device.Series92
 			var error = "";
 			string str = textBox.Text;
 			short value = 0;
-			double value2 = 0.0;
+			double frequency = 0.0;
 
 			// Проверка неопределенного значения
 			if (str == null || string.IsNullOrWhiteSpace(str))
@@ -457,13 +457,13 @@ namespace Scanner.Device.Series92
 			if (this.devInfo.DeviceName == "ЦД9258")
 			{
 				// Проверка входного формата
-				if ((error == "") && (double.TryParse(str, out value2) == false))
+				if ((error == "") && (double.TryParse(str, out frequency) == false))
 				{
 					error = this.notCorrectFormatMsg;
 				}
 
 				// Проверка диапазона
-				if ((error == "") && ((value2 < 44.8) || (value2 > 65.2)))
+				if ((error == "") && ((frequency < 44.8) || (frequency > 65.2)))
 				{
 					error = this.outOfRangeMsg;
 				}
