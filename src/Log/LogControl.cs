@@ -134,8 +134,8 @@ namespace Scanner.Log
         /// <param name="e">Аргументы события загрузки элемента управления</param>
         private void LogControl_Load(object sender, EventArgs e)
         {
-            ILog logt = log4net.LogManager.GetLogger("TextBoxAppender");
-            log4net.Appender.IAppender[] appenders = logt.Logger.Repository.GetAppenders();
+            ILog logger = log4net.LogManager.GetLogger("TextBoxAppender");
+            log4net.Appender.IAppender[] appenders = logger.Logger.Repository.GetAppenders();
 
             if (appenders.Length > 0)
             {
